@@ -15,25 +15,6 @@ using RALNOZA.QTMDotNetKernelInterface;
 
 namespace RALNOZA.QTMDotNetKernel
 {
-    // *********************** DELEGATE DECLARATION ******************
-
-    public delegate void TestDoneEventHandler(string testName, int iResult, object objOutParameters);
-    public delegate void TextOutEventHandler(string windowName, string windowText, TraceLevel traceLevel);
-    public delegate void PrintDebugEventHandler(string windowName, QTMInterface.PrintMsgOptions isHeader, params string[] Values);
-    public delegate void ClearDebugMsgEventHandler(string windowName);
-    public delegate void SaveDebugMsgEventHandler(string windowName, bool appendText);
-    public delegate void ClearAllDebugMsgEventHandler();
-    public delegate void SaveAllDebugMsgEventHandler(bool appendText);
-    public delegate void TPL2WindowEventHandler(string windowName, QTMInterface.Tpl2Command command, QTMInterface.Tpl2Info commandInfo);
-    public delegate void HTMLWindowEventHandler(string windowName, QTMInterface.HTMLCommand command, string textStr);
-
-    public delegate void GenericMsgEventHandler(string messageType, QTMInterface.GenericTestData data, byte pluginTypes, string pluginNames);
-    public delegate void GenericParamMsgEventHandler(string messageType, string id, string name, string value,
-                                                     string units, string lowerLimit, string upperLimit, byte pluginTypes, string pluginNames);
-    public delegate void CustomMsgEventHandler(object customData, byte pluginTypes, string pluginNames);
-    
-
-
     //************************ DotNetKernel class declare *****************
 
 	[Serializable]
@@ -113,10 +94,10 @@ namespace RALNOZA.QTMDotNetKernel
         public bool LoadTestDLL(string assemblyName, ref string listOfTests, bool isExclusive, ref bool hideTests)
         {
 
-            // Domain Id 1 is taken as the default domain, which owns the registry and the domain
+            // The process's default domain owns the registry and the domain
             // list. Calls made in any other domain are forwarded to defaultKernelObject, so it
             // must be set before this runs there.
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 return defaultKernelObject.LoadTestDLL(assemblyName, ref listOfTests, isExclusive, ref hideTests);
             }
@@ -209,7 +190,7 @@ namespace RALNOZA.QTMDotNetKernel
         {
             // Same forwarding rule as LoadTestDLL: only the default domain changes the registry or
             // the domain list.
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 return defaultKernelObject.UnLoadTestDLL(assemblyName, isExclusive);
             }
@@ -497,7 +478,7 @@ namespace RALNOZA.QTMDotNetKernel
         {
             TestAssembly testAssembly;
 
-            if (AppDomain.CurrentDomain.Id == 1)
+            if (AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 AppDomain currentDomain = getDomainChange(assemblyName);	//check if the Assembly changed
 
@@ -817,7 +798,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnTestDone(testName, iResult, parameters);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.TestDone(testName, iResult, parameters);
             }
@@ -830,7 +811,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnTextOut(windowName, windowText, traceLevel);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.TextOut(windowName, windowText, traceLevel);
             }
@@ -843,7 +824,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnPrintDebug(windowName, IsHeader, Values);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.PrintDebug(windowName, IsHeader, Values);
             }
@@ -856,7 +837,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnClearDebugMsg(windowName);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.ClearDebugMsg(windowName);
             }
@@ -869,7 +850,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnSaveDebugMsg(windowName, appendText);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.SaveDebugMsg(windowName, appendText);
             }
@@ -882,7 +863,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnClearAllDebugMsg();
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.ClearAllDebugMsg();
             }
@@ -895,7 +876,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnSaveAllDebugMsg(appendText);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.SaveAllDebugMsg(appendText);
             }
@@ -908,7 +889,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnTPL2WindowMsg(windowName, command, commandInfo);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.TPL2WindowMessage(windowName, command, commandInfo);
             }
@@ -922,7 +903,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnHTMLWindowMsg(windowName, command, textStr);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.HTMLWindowMessage(windowName, command, textStr);
             }
@@ -936,7 +917,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnGenericMsg(messageType, data, pluginTypes, pluginNames);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.GenericMessage(messageType, data, pluginTypes, pluginNames);
             }
@@ -949,7 +930,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnGenericParamMsg(messageType, id, name, value, units, lowerLimit, upperLimit, pluginTypes, pluginNames);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.GenericParamMessage(messageType, id, name, value, units, lowerLimit, upperLimit, pluginTypes, pluginNames);
             }
@@ -962,7 +943,7 @@ namespace RALNOZA.QTMDotNetKernel
                 OnCustomMsg(customData, pluginTypes, pluginNames);
             }
 
-            if (AppDomain.CurrentDomain.Id != 1)
+            if (!AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
                 defaultKernelObject.CustomMessage(customData, pluginTypes, pluginNames);
             }

@@ -6,7 +6,6 @@ using RALNOZA.QTMDotNetKernelInterface;
 using System.Data;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.Misc;
 
 namespace RALNOZA.QTMDotNetKernel

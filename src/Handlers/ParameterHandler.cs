@@ -632,8 +632,8 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
                 for (int i = 0; brekFlag != true; i++)
                 {
                     // On the last character the machine is forced to state8, so whatever text is
-                    // left becomes the final element below.
-                    if (i >= paramValue.Length - 1)
+                    // left becomes the final element below, unless a comma has just ended an element.
+                    if (i >= paramValue.Length - 1 && state != SearchState.state8)
                     {
                         state = SearchState.state8;
                         brekFlag = true;
@@ -736,7 +736,7 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
 
                     if (brekFlag != true)
                     {
-                        if (i < paramValue.Length - 1)
+                        if (i < paramValue.Length)
                         {
                             // Takes everything before the comma as one element. The rest of the
                             // string, starting at that comma, is scanned again from index 0. The
@@ -1217,8 +1217,8 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
         }
 
         /// <summary>
-        /// Treats the first parameter that is not an Argument as the return-value holder. A null
-        /// return value throws and gives false.
+        /// Writes the return value to the parameter that holds it. A null return value throws and
+        /// gives false.
         /// </summary>
         public static bool SetReturnValue(Hashtable parameters,
                                           object objReturnValue)
@@ -1227,7 +1227,7 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
             {
                 foreach (TestParameter param in parameters.Values)
                 {
-                    if (!param.Argument)
+                    if (param.ReturnValue)
                     {
                         param.Value = objReturnValue.ToString();
                         return true;
