@@ -105,7 +105,9 @@ namespace QTMDotNetKernel.Tests
         public void InstanceIsReusedUnlessANewOneIsAsked()
         {
             int result;
-            Assert.Equal("1", Host.Value(Host.Run(Bench + "Counter", Host.Rows(Bench + "Counter"), out result), "ReturnValue"));
+            object table = Host.Run(Bench + "Counter", Host.Rows(Bench + "Counter"), out result);
+            Assert.Equal("1", Host.Value(table, "ReturnValue"));
+            Assert.Equal("2", Host.Value(table, "Gain"));
             Assert.Equal("2", Host.Value(Host.Run(Bench + "Counter", Host.Rows(Bench + "Counter"), out result), "ReturnValue"));
             Assert.Equal("1", Host.Value(Host.Run(Bench + "Counter", Host.Rows(Bench + "Counter"), out result, "False", true), "ReturnValue"));
         }
