@@ -77,6 +77,7 @@ namespace RALNOZA.QTMDotNetKernel.Dialogs {
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
+            this.btnLegends = new Infragistics.Win.Misc.UltraButton();
             this.btnCancel = new Infragistics.Win.Misc.UltraButton();
             this.statusBar = new Infragistics.Win.UltraWinStatusBar.UltraStatusBar();
             this.btnOk = new Infragistics.Win.Misc.UltraButton();
@@ -379,6 +380,7 @@ namespace RALNOZA.QTMDotNetKernel.Dialogs {
             this.panelBottom.Controls.Add(this.label2);
             this.panelBottom.Controls.Add(this.label3);
             this.panelBottom.Controls.Add(this.label1);
+            this.panelBottom.Controls.Add(this.btnLegends);
             this.panelBottom.Controls.Add(this.btnCancel);
             this.panelBottom.Controls.Add(this.statusBar);
             this.panelBottom.Controls.Add(this.btnOk);
@@ -465,6 +467,16 @@ namespace RALNOZA.QTMDotNetKernel.Dialogs {
             this.label1.TabIndex = 7;
             this.label1.Text = "Namespace";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // btnLegends
+            // 
+            this.btnLegends.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnLegends.Location = new System.Drawing.Point(600, 5);
+            this.btnLegends.Name = "btnLegends";
+            this.btnLegends.Size = new System.Drawing.Size(75, 23);
+            this.btnLegends.TabIndex = 3;
+            this.btnLegends.Text = "Legends";
+            this.btnLegends.Click += new System.EventHandler(this.btnLegends_Click);
             // 
             // btnCancel
             // 
@@ -672,6 +684,7 @@ namespace RALNOZA.QTMDotNetKernel.Dialogs {
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
+        private Infragistics.Win.Misc.UltraButton btnLegends;
        
     }
 }
