@@ -279,6 +279,7 @@ namespace RALNOZA.QTMDotNetKernel
             catch (Exception ex)
             {
                 DebugMessage.Write("QTM Error", ex.Message);
+                TestDone(new PropertyHandler(objProperties).DescriptiveName, 2, ex);
             }
 
         }
@@ -636,6 +637,7 @@ namespace RALNOZA.QTMDotNetKernel
 
                 DotNetTestSelectionUI dlg = new DotNetTestSelectionUI(testAssembly);
                 DialogResult result = dlg.ShowDialog();
+                dlg.Dispose();
 
                 if (result == DialogResult.OK)
                 {

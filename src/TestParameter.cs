@@ -644,6 +644,13 @@ namespace RALNOZA.QTMDotNetKernel
                         }
 
                     }
+                    // A by-reference enum, such as "ref Mode", is stored as the enum itself with
+                    // IsRef set, as a by-reference enum array is above.
+                    else if (value.IsByRef && value.GetElementType().IsEnum)
+                    {
+                        this.isRef = true;
+                        this.type = value.GetElementType();
+                    }
 
                     // Enums are exposed as integers. Their choices are encoded in Constraints as
                     // "Name=value" pairs separated by ";". For example, enum Mode { Off, On = 5 }
@@ -656,9 +663,8 @@ namespace RALNOZA.QTMDotNetKernel
                         int i;
                         for (i = 0; i < enumValues.Length; i++)
                         {
-                            // Unboxing to Int32 requires the enum's underlying type to be int. Any
-                            // other underlying type throws InvalidCastException here.
-                            intValues[i] = (System.Int32)enumValues.GetValue(i);
+                            // Converted, not unboxed, so an enum over byte, short or long reads too.
+                            intValues[i] = System.Convert.ToInt32(enumValues.GetValue(i));
                         }
                         string temp = "";
                         for (int j = 0; j < enumNames.Length; j++)
@@ -681,6 +687,9 @@ namespace RALNOZA.QTMDotNetKernel
                     }
                     else if (this.type.IsGenericType && this.type.GetGenericTypeDefinition() == typeof(Nullable<>) || this.type.FullName.Contains("System.Nullable"))
                     {
+                        // An array of nullables, such as int?[], is still an array.
+                        if (this.type.IsArray || this.type.Name.EndsWith("[]&"))
+                            this.IsArray = true;
                         HandleNullableDataTypes();
                     }
                     else
@@ -726,19 +735,19 @@ namespace RALNOZA.QTMDotNetKernel
                         {
                             this.DataType = "Double";
                         }
-                        else if (this.type.FullName.Contains("Int32"))
+                        else if (this.type.FullName.Contains("System.Int32"))
                         {
                             this.DataType = "Int";
                         }
-                        else if (this.type.FullName.Contains("Int16"))
+                        else if (this.type.FullName.Contains("System.Int16"))
                         {
                             this.DataType = "Int16";
                         }
-                        else if (this.type.FullName.Contains("Int64"))
+                        else if (this.type.FullName.Contains("System.Int64"))
                         {
                             this.DataType = "Int64";
                         }
-                        else if (this.type.FullName.Contains("Int"))
+                        else if (this.type.FullName.Contains("System.Int"))
                         {
                             this.DataType = "Int";
                         }
@@ -874,11 +883,14 @@ namespace RALNOZA.QTMDotNetKernel
                 Tp.DataTableValue = this.DataTableValue;
                 Tp.Constraints = this.Constraints;
                 Tp.DisplayHint = this.DisplayHint;
-                // Setting Type re-derives DataType, DisplayHint, Constraints and flags, because
-                // DataType itself is never copied. The Type must therefore be non-null. The flag
-                // assignments after this line overwrite whatever the Type setter derived, so the
+                // Setting Type re-derives DataType, DisplayHint, Constraints and flags; a parameter
+                // without a Type, as CreateParameters builds, copies its DataType instead. The flag
+                // assignments after this line overwrite whatever the setters derived, so the
                 // source's flags win.
-                Tp.Type = this.Type;
+                if (this.Type != null)
+                    Tp.Type = this.Type;
+                else
+                    Tp.DataType = this.DataType;
                 Tp.Description = this.Description;
                 Tp.IOType = this.IOType;
                 Tp.LowerLimit = this.LowerLimit;
@@ -890,6 +902,7 @@ namespace RALNOZA.QTMDotNetKernel
                 Tp.IsRef = this.IsRef;
                 Tp.IsSingle = this.IsSingle;
                 Tp.Argument = this.Argument;
+                Tp.ReturnValue = this.ReturnValue;
                 Tp.CheckedState = this.checkedState;
                 Tp.IsVirtual = this.isVirtual;
                 Tp.IsArray = this.isArray;

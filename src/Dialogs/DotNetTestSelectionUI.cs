@@ -120,12 +120,13 @@ namespace RALNOZA.QTMDotNetKernel.Dialogs {
 
 		private void treeClasses_SelectionDragStart(object sender, System.EventArgs e) {
 			try {
-				// A drag starts only when the selection holds at least one method node. The whole
+				// One drag starts when the selection holds at least one method node. The whole
 				// selection is passed, and AddNewTest ignores any assembly or class nodes in it.
 				if(this.treeClasses.SelectedNodes.Count>0) {
 					foreach(UltraTreeNode treeNode in this.treeClasses.SelectedNodes) {
 						if(treeNode.Tag is TestMethod) {
 							this.DoDragDrop(this.treeClasses.SelectedNodes, DragDropEffects.Move);
+							break;
 						}
 					}
 				}
@@ -533,6 +534,7 @@ namespace RALNOZA.QTMDotNetKernel.Dialogs {
 		private void btnLegends_Click(object sender, System.EventArgs e) {
 			Legends frm = new Legends();
 			frm.ShowDialog();
+			frm.Dispose();
 		}
 
 		private void toolbarsManager_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e) {

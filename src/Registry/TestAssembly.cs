@@ -124,7 +124,7 @@ namespace RALNOZA.QTMDotNetKernel.Registry
 
         /// <summary>
         /// Keys take the form Namespace.Class.Method; the last dot splits class from method. A key
-        /// with no dot makes className length negative, which throws and ends the whole loop.
+        /// with no dot names no test and is skipped.
         /// </summary>
         public void CreateTestSelections(Hashtable listOfTestParameter)
         {
@@ -132,7 +132,7 @@ namespace RALNOZA.QTMDotNetKernel.Registry
             {
                 foreach (string testName in listOfTestParameter.Keys)
                 {
-                    if (testName.Trim().Length > 0)
+                    if (testName.Trim().Length > 0 && testName.Contains("."))
                     {
                         string[] names = testName.Split('.');
                         string methodName = names[names.Length - 1];

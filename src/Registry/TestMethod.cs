@@ -228,7 +228,7 @@ namespace RALNOZA.QTMDotNetKernel.Registry
                     {
                         // Enum defaults are stored as their integer value; if the name does not
                         // parse, the text is kept as given.
-                        try { defValue = ((int)Enum.Parse(parameter.Type, qParameter.DefaultValue)).ToString(); }
+                        try { defValue = Convert.ToInt32(Enum.Parse(parameter.Type, qParameter.DefaultValue)).ToString(); }
                         catch { }
                     }
 

@@ -98,9 +98,8 @@ namespace RALNOZA.QTMDotNetKernel.Registry
         }
 
         /// <summary>
-        /// Only a QTMParameter marker makes this a test parameter. Defaults and limits are applied
-        /// before NumberOfElements is set here, so they expand using the element count already on
-        /// the parameter.
+        /// Only a QTMParameter marker makes this a test parameter. NumberOfElements is set before
+        /// the defaults and limits, so they expand to the marker's element count.
         /// </summary>
         public void ApplyAttributes()
         {
@@ -114,11 +113,11 @@ namespace RALNOZA.QTMDotNetKernel.Registry
                     {
                         isTestParameter = true;
                         RALNOZA.QTMDotNetKernelInterface.QTMParameter qParameter = (RALNOZA.QTMDotNetKernelInterface.QTMParameter)attr;
-                        TestMethod.SetParamAttributes(qParameter, parameter);
                         if (parameter.IsArray == true)
                             parameter.NumberOfElements = qParameter.NumberOfElements;
                         else
                             parameter.NumberOfElements = 1;
+                        TestMethod.SetParamAttributes(qParameter, parameter);
                         // The marker's direction overrides the one inferred from CanWrite in the
                         // constructor.
                         parameter.IOType = qParameter.IOType.ToString();

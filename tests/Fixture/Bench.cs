@@ -12,6 +12,7 @@ using RALNOZA.QTMInterface;
 namespace Fixture
 {
     public enum Mode { Off, On = 5 }
+    public enum Level : byte { Low, High = 200 }
 
     [QTMTestClass]
     public class Bench
@@ -25,6 +26,9 @@ namespace Fixture
         public string Status { get; private set; } = "";
 
         public int[] History { get; private set; } = new int[0];
+
+        [QTMParameter(NumberOfElements = 3, DefaultValue = "5", TestList = "Shift")]
+        public int[] Taps { get; set; } = new int[0];
 
         [QTMTest(Description = "Adds two numbers", ErrorCode = "E42", CanAddToTestPlan = true, IsSetupTest = true)]
         public int Add(int a, double b)
@@ -53,6 +57,13 @@ namespace Fixture
             return string.Join("|", hex, flag, d.ToString(CultureInfo.InvariantCulture), s, c, b, m,
                                n.HasValue ? n.ToString() : "null", string.Join("+", ints),
                                string.Join("+", words), string.Join("+", modes), table.Rows.Count);
+        }
+
+        [QTMParameter(ArgumentName = "level", DefaultValue = "High")]
+        public string Shift(Level level, ref Mode mode)
+        {
+            mode = mode == Mode.On ? Mode.Off : Mode.On;
+            return level + " " + Taps.Length;
         }
 
         public int Counter()

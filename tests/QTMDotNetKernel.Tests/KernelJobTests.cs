@@ -134,6 +134,7 @@ namespace QTMDotNetKernel.Tests
             Assert.Equal("Output", args[4, 1]);
             Assert.Equal("2", Host.Value(tables[1], "Gain"));
             Assert.Equal("", Host.Value(tables[1], "Status"));
+            Assert.Equal("5,5,5", Host.Value(tables[1], "Taps"));
             Assert.NotNull(Host.Value(tables[2], "History"));
             Assert.Null(Host.Value(tables[2], "Gain"));
         }

@@ -38,6 +38,13 @@ namespace QTMDotNetKernel.Tests
             object output = Host.Run(Bench + "Convert", rows, out result);
             Assert.Equal(1, result);
             Assert.Equal("31|1|1.5|hi|z|True|On|null|1+2+3|a+b,c+d|Off+On|2", Host.Value(output, "ReturnValue"));
+
+            // An enum over byte, and a by-ref enum that comes back through its virtual output.
+            output = Host.Run(Bench + "Shift", Host.Rows(Bench + "Shift", "modeREF=Off"), out result);
+            Assert.Equal(1, result);
+            Assert.Equal("High 3", Host.Value(output, "ReturnValue"));
+            Assert.Equal("200", Host.Value(output, "level"));
+            Assert.Equal("On", Host.Value(output, "mode"));
         }
 
         [Fact]
@@ -59,6 +66,10 @@ namespace QTMDotNetKernel.Tests
             p = new TestParameter("p") { Type = typeof(double?) };
             Assert.Equal("Double", p.DataType);
             Assert.True(p.IsNullable);
+
+            p = new TestParameter("p") { Type = typeof(int?[]) };
+            Assert.Equal("Int", p.DataType);
+            Assert.True(p.IsArray && p.IsNullable);
 
             p = new TestParameter("p") { Type = typeof(DataTable) };
             Assert.True(p.IsDataTable);
