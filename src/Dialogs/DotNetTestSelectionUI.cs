@@ -120,13 +120,12 @@ namespace RALNOZA.QTMDotNetKernel.Dialogs {
 
 		private void treeClasses_SelectionDragStart(object sender, System.EventArgs e) {
 			try {
-				// One drag starts when the selection holds at least one method node. The whole
+				// A drag starts only when the selection holds at least one method node. The whole
 				// selection is passed, and AddNewTest ignores any assembly or class nodes in it.
 				if(this.treeClasses.SelectedNodes.Count>0) {
 					foreach(UltraTreeNode treeNode in this.treeClasses.SelectedNodes) {
 						if(treeNode.Tag is TestMethod) {
 							this.DoDragDrop(this.treeClasses.SelectedNodes, DragDropEffects.Move);
-							break;
 						}
 					}
 				}
