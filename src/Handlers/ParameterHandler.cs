@@ -1176,10 +1176,8 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
                                                     .ToString()
                                                     .Contains(","))
                                             {
-                                                // This literal equals "," followed by
-                                                // STRING_ARRAY_SEPARATOR.
                                                 param.Value =
-                                                    param.Value + ",_\"_" +
+                                                    param.Value + "," + STRING_ARRAY_SEPARATOR +
                                                     arrayOutput.GetValue(
                                                         counter)
                                                         .ToString() +
