@@ -625,18 +625,18 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
                 // state1 to state3 look for an opening _"_ and stop at a plain comma (state8).
                 // state4 to state6 run inside a quoted element until the closing _"_. state7 waits
                 // for the comma after it.
-                bool brekFlag = false;
+                bool breakFlag = false;
                 bool endingWithoutEscapeSequence = true;
                 string paramValue = paramString;
                 SearchState state = SearchState.state1;
-                for (int i = 0; brekFlag != true; i++)
+                for (int i = 0; breakFlag != true; i++)
                 {
                     // On the last character the machine is forced to state8, so whatever text is
                     // left becomes the final element below, unless a comma has just ended an element.
                     if (i >= paramValue.Length - 1 && state != SearchState.state8)
                     {
                         state = SearchState.state8;
-                        brekFlag = true;
+                        breakFlag = true;
                     }
 
                     switch (state)
@@ -734,7 +734,7 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
                             break;
                     }
 
-                    if (brekFlag != true)
+                    if (breakFlag != true)
                     {
                         if (i < paramValue.Length)
                         {
@@ -752,11 +752,11 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
                         }
                         else
                         {
-                            brekFlag = true;
+                            breakFlag = true;
                         }
                     }
 
-                    if (brekFlag == true)
+                    if (breakFlag == true)
                     {
                         if (paramValue.Length == 0)
                         {
