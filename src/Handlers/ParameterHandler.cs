@@ -50,7 +50,7 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
         /// </summary>
         public static Hashtable CreateParameters(object sParams)
         {
-            Hashtable hasParameters = new Hashtable();
+            Hashtable hashParameters = new Hashtable();
             try
             {
                 var arrayParameters = ((object[,]) (sParams));
@@ -96,7 +96,7 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
 
                             // A repeated name throws on Add, so only the first row with that name
                             // is kept.
-                            hasParameters.Add(param.Name, param);
+                            hashParameters.Add(param.Name, param);
                         }
                         catch
                         {
@@ -108,7 +108,7 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
             {
             }
 
-            return hasParameters;
+            return hashParameters;
         }
 
         /// <summary>
@@ -240,8 +240,8 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
         {
             try
             {
-                Hashtable hasUserParameters = CreateParameters(objParameters);
-                foreach (TestParameter userParam in hasUserParameters.Values)
+                Hashtable hashUserParameters = CreateParameters(objParameters);
+                foreach (TestParameter userParam in hashUserParameters.Values)
                 {
                     if (userParam.IOType == INPUT &&
                         argumentParameters.Contains(userParam.Name))
@@ -290,15 +290,15 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
         {
             try
             {
-                Hashtable hasUserParameters = CreateParameters(objParameters);
+                Hashtable hashUserParameters = CreateParameters(objParameters);
                 foreach (TestParameter param in hashParameters.Values)
                 {
                     if (param.IOType == OUTPUT &&
-                        hasUserParameters.Contains(param.Name))
+                        hashUserParameters.Contains(param.Name))
                     {
                         TestParameter userParam =
                             ((TestParameter)
-                                (hasUserParameters[param.Name]));
+                                (hashUserParameters[param.Name]));
                         param.LowerLimit = userParam.LowerLimit;
                         param.UpperLimit = userParam.UpperLimit;
                         param.Description = userParam.Description;
@@ -321,14 +321,14 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
             try
             {
                 Hashtable result = new Hashtable();
-                Hashtable hasUserParameters = CreateParameters(objParameters);
+                Hashtable hashUserParameters = CreateParameters(objParameters);
                 foreach (TestParameter param in inputProperties.Values)
                 {
-                    if (hasUserParameters.Contains(param.Name))
+                    if (hashUserParameters.Contains(param.Name))
                     {
                         TestParameter userParam =
                             ((TestParameter)
-                                (hasUserParameters[param.Name]));
+                                (hashUserParameters[param.Name]));
                         param.Value = userParam.Value;
                         param.DataTableValue = userParam.DataTableValue;
                         param.NumberOfElements = userParam.NumberOfElements;
@@ -358,14 +358,14 @@ namespace RALNOZA.QTMDotNetKernel.Handlers
         {
             try
             {
-                Hashtable hasUserParameters = CreateParameters(objParameters);
+                Hashtable hashUserParameters = CreateParameters(objParameters);
                 foreach (TestParameter param in outputProperties.Values)
                 {
-                    if (hasUserParameters.Contains(param.Name))
+                    if (hashUserParameters.Contains(param.Name))
                     {
                         TestParameter userParam =
                             ((TestParameter)
-                                (hasUserParameters[param.Name]));
+                                (hashUserParameters[param.Name]));
                         param.LowerLimit = userParam.LowerLimit;
                         param.UpperLimit = userParam.UpperLimit;
                         param.Description = userParam.Description;
