@@ -20,9 +20,9 @@ namespace RALNOZA.QTMDotNetKernel
     /// </summary>
     /// <param name="windowName">Name of the <see cref="TextWindow"/> to write the output to.</param>
     /// <param name="windowText">The text to write to the <see cref="TextWindow"/>.</param>
-    /// <param name="tarceLevel">The <see cref="System.Diagnostics.TraceLevel"/> to execute.</param>
+    /// <param name="traceLevel">The <see cref="System.Diagnostics.TraceLevel"/> to execute.</param>
     public delegate void TextOutEventHandler(string windowName, string windowText,
-                                             TraceLevel tarceLevel);
+                                             TraceLevel traceLevel);
     /// <summary>
     /// Represents the method that will handle the TPL2Windowring event.
     /// </summary>
