@@ -8,7 +8,7 @@ namespace RALNOZA.QTMDotNetKernel
     #region Public Delegates
 
     /// <summary>
-    /// Represents the method that will handle the HTMLWindowring event.
+    /// Represents the method that will handle the OnHTMLWindowMsg event.
     /// </summary>
     /// <param name="windowName">Name of the <see cref="HTMLWindow"/> to write the output to.</param>
     /// <param name="command">The <see cref="HTMLCommand"/> to execute.</param>
@@ -16,7 +16,7 @@ namespace RALNOZA.QTMDotNetKernel
     public delegate void HTMLWindowEventHandler(string windowName, HTMLCommand command,
                                                 string textStr);
     /// <summary>
-    /// Represents the method that will handle the TextOuting event.
+    /// Represents the method that will handle the OnTextOut event.
     /// </summary>
     /// <param name="windowName">Name of the <see cref="TextWindow"/> to write the output to.</param>
     /// <param name="windowText">The text to write to the <see cref="TextWindow"/>.</param>
@@ -24,7 +24,7 @@ namespace RALNOZA.QTMDotNetKernel
     public delegate void TextOutEventHandler(string windowName, string windowText,
                                              TraceLevel traceLevel);
     /// <summary>
-    /// Represents the method that will handle the TPL2Windowring event.
+    /// Represents the method that will handle the OnTPL2WindowMsg event.
     /// </summary>
     /// <param name="windowName">Name of the <see cref="TPL2Window"/> to write the output to.</param>
     /// <param name="command">The <see cref="Tpl2Command"/> to execute.</param>
@@ -33,7 +33,7 @@ namespace RALNOZA.QTMDotNetKernel
                                                 Tpl2Info commandInfo);
 
     /// <summary>
-    /// Represents the method that will handle the TextOuting event.
+    /// Represents the method that will handle the OnPrintDebug event.
     /// </summary>
     /// <param name="windowName">Name of the <see cref="TextWindow"/> to write the output to.</param>
     /// <param name="IsHeader">The <see cref="PrintMsgOptions"/> to execute.</param>
@@ -42,29 +42,29 @@ namespace RALNOZA.QTMDotNetKernel
                                                 params string[] Values);
 
     /// <summary>
-    /// Represents the method that will handle the Clearing DebugOuting event.
+    /// Represents the method that will handle the OnClearDebugMsg event.
     /// </summary>
     /// <param name="windowName">Name of the <see cref="QTMRichEdit"/> to clear.</param>
     public delegate void ClearDebugMsgEventHandler(string windowName);
     /// <summary>
-    /// Represents the method that will handle the Clearing DebugOuting event.
+    /// Represents the method that will handle the OnClearAllDebugMsg event.
     /// </summary>
     public delegate void ClearAllDebugMsgEventHandler();
 
     /// <summary>
-    /// Represents the method that will handle the Saving DebugOuting event.
+    /// Represents the method that will handle the OnSaveDebugMsg event.
     /// </summary>
     /// <param name="windowName">Name of the <see cref="TextWindow"/> to write the output to.</param>
     /// <param name="appendText">Should The text be appended to an exiting file.</param>
     public delegate void SaveDebugMsgEventHandler(string windowName, bool appendText);
     /// <summary>
-    /// Represents the method that will handle the Saving DebugOuting event.
+    /// Represents the method that will handle the OnSaveAllDebugMsg event.
     /// </summary>
     /// <param name="appendText">Should The text be appended to an exiting file.</param>
     public delegate void SaveAllDebugMsgEventHandler(bool appendText);
 
     /// <summary>
-    /// Represents the method that will handle the TestCompleting event.
+    /// Represents the method that will handle the OnTestDone event.
     /// </summary>
     /// <param name="testName">The name of the Test currently being executed.</param>
     /// <param name="iResult">The <see cref="QTestResult">overall test result.</see></param>
