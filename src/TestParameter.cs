@@ -719,7 +719,7 @@ namespace RALNOZA.QTMDotNetKernel
                     // next line throws. That exception sends control to the name-based fallback
                     // below.
                     PropertyInfo pi = type.GetProperty("Value");
-                    this.DataType = pi.PropertyType.Name.ToString();
+                    this.DataType = pi.PropertyType.Name;
                     this.IsNullable = true;
 
                 }

@@ -69,7 +69,6 @@ namespace RALNOZA.QTMDotNetKernel.Registry
         public String[] DebugDomain()
         {
             AppDomain domain = AppDomain.CurrentDomain;
-            string name = domain.FriendlyName;
             Assembly[] assms = domain.GetAssemblies();
             var assemblies = new string[assms.Length];
             for (int count = 0; (count < assms.Length); count++)
